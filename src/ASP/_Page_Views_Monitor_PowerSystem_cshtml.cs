@@ -9,6 +9,7 @@ namespace ASP
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
     using System.Web.WebPages.Instrumentation;
+    using global_asax = T10_GR_13.MvcApplication;
     
     #line 2 "..\..\Views\Monitor\PowerSystem.cshtml"
     using T10_GR_13.Models;
