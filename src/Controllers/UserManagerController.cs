@@ -5,6 +5,7 @@ using T10_GR_13.Models;
 
 namespace T10_GR_13.Controllers
 {
+    [ValidateInput(false)]  //the pages' static rows hand on their cells' markup as values (requestValidationMode 2.0 lets this apply)
     public class UserManagerController : Controller
     {
         [HttpPost]
