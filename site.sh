@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 root=$PWD
 pids=""
 
-install() {
+setup() {
   local packages="mono-devel mono-fastcgi-server4 nginx-light libmono-microsoft-web-infrastructure1.0-cil $*"
   if ! dpkg -s $packages >/dev/null 2>&1; then
     apt-get update -qq
@@ -67,7 +67,7 @@ EOF
 
 case "${1:-}" in
   test)
-    install chromium
+    setup chromium
     npm install --prefix tests --no-audit --no-fund --silent
     port=$(free_port)
     USERS_FILE=$(mktemp -d)/Users.json
@@ -76,7 +76,7 @@ case "${1:-}" in
     BASE_URL=http://127.0.0.1:$port node --test tests/*.test.js
     ;;
   start)
-    install
+    setup
     serve "${PORT:-8080}"
     echo "http://127.0.0.1:${PORT:-8080}/Monitor/Cloud  (Ctrl-C stops it)"
     wait
