@@ -10,6 +10,7 @@ const add = async (account) => {
   await post('/UserManager/AddOrUpdate', { Id: '', Account: account, Name: account, Organizations: '研发部', OrganizationIds: '1', Sex: '1' });
   return (await load()).find(u => u.Account === account);
 };
+const storedPassword = (id) => JSON.parse(fs.readFileSync(process.env.USERS_FILE, 'utf8')).find(u => u.Id === id).Password;
 
 test('GetOrgs answers the departments of App_Data/Orgs.json', async () => {
   const orgs = JSON.parse(fs.readFileSync(path.join(__dirname, '../src/App_Data/Orgs.json'), 'utf8'));
@@ -30,8 +31,7 @@ test('an update keeps the Id and the password and changes the fields', async () 
   assert.strictEqual(answer.Message, '修改成功');
   const users = await load();
   assert.deepStrictEqual(users.filter(u => u.Account === 'updated'), [{ ...user, Name: '新名字', Sex: 0, Status: 1 }]);
-  const stored = JSON.parse(fs.readFileSync(process.env.USERS_FILE, 'utf8')).find(u => u.Id === user.Id);
-  assert.strictEqual(stored.Password, 'kept');
+  assert.strictEqual(storedPassword(user.Id), 'kept');
 });
 
 test('Delete removes only the ids given', async () => {
@@ -47,6 +47,5 @@ test('Reset answers that an unknown user does not exist, and sets a known one\'s
   const page = await (await fetch(`${base}/UserManager/Reset?id=${user.Id}&account=reset`)).text();
   assert.match(page, /value="reset"/);
   assert.strictEqual((await post('/UserManager/Reset', { id: user.Id, password: 'secret' })).Message, '密码修改成功');
-  const stored = JSON.parse(fs.readFileSync(process.env.USERS_FILE, 'utf8')).find(u => u.Id === user.Id);
-  assert.strictEqual(stored.Password, 'secret');
+  assert.strictEqual(storedPassword(user.Id), 'secret');
 });
