@@ -20,7 +20,6 @@ namespace ASP
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.WebPages.Compiler", "15.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Monitor/PowerSystem.cshtml")]
-    [System.Web.Mvc.ViewPageAttribute()]
     
     public partial class _Page_Views_Monitor_PowerSystem_cshtml : System.Web.Mvc.WebViewPage<dynamic>
     {
